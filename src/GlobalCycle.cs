@@ -23,7 +23,7 @@ public class GlobalCycle : MonoBehaviour
 			currentmove += 1*Time.deltaTime*2; //I added this so we know how much our walls has moved, it basically adds step by step
 			// The flip can overshoot by one frame's step, but the other phase takes back exactly
 			// that much, so the error doesn't build up.
-			if(currentmove >= 10f) //Here we check if we reached the max move value, if we do, then we stop growing. simple boolean flip.
+			if(currentmove >= MaxMove) //Here we check if we reached the max move value, if we do, then we stop growing. simple boolean flip.
 			{
 				growing = false; //opposite bool
 			}
