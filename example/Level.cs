@@ -17,7 +17,6 @@ public class Level
 	public GameObject Wall = new GameObject(), Wall2 = new GameObject();
 	public Text timeText = new GameObject().AddComponent<Text>(), countdownText = new GameObject().AddComponent<Text>();
 	public GlobalCycle cycle;
-	public Timer timer;
 	private List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 
 	public Level()
@@ -35,7 +34,7 @@ public class Level
 		cycle = Add<GlobalCycle>(new GameObject());
 		cycle.movingWall = Wall;
 		cycle.movingWall2 = Wall2;
-		timer = Add<Timer>(new GameObject());
+		Timer timer = Add<Timer>(new GameObject());
 		timer.Player = Player;
 		timer.End = End;
 		timer.Spawner = Spawner;
