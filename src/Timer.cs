@@ -7,7 +7,7 @@ public class Timer : MonoBehaviour
 	private float time;
 	public GameObject Player;
 	public GameObject End;
-	private bool updateTime;
+	private bool finished;
 	private float countdown = 3f;
 	private bool on;
 	public Text countdownText;
@@ -22,7 +22,7 @@ public class Timer : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		if(updateTime == false)
+		if(finished == false)
 		{
 			if(on == false)
 			{
@@ -55,7 +55,7 @@ public class Timer : MonoBehaviour
 				// The finish is any point past End on the z axis, so the course must run along +z.
 				if(Player.transform.position.z > End.transform.position.z)
 				{
-					updateTime = true;
+					finished = true;
 					Player.GetComponent<PlayerMovement>().enabled = false;
 				} 
 					
@@ -84,7 +84,7 @@ public class Timer : MonoBehaviour
 	private void Reset()
 	{
 		time = 0f;
-		updateTime = false;
+		finished = false;
 		on = false;
 		countdown = 3f;
 		countdownText.fontSize = 70;
